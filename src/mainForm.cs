@@ -483,8 +483,9 @@ namespace margui
 
             DisableReportViews();
 
-            // Holds the current page for the navigation history
-            webBrowser1.Tag = new ToolStripMenuItem();
+            // Holds the current page for the navigation history. Its empty text marks the first
+            // page, so it is given one: Mono's ToolStripMenuItem starts with a null text.
+            webBrowser1.Tag = new ToolStripMenuItem("");
 
 	        // Handle Events
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mainForm_FormClosing);
