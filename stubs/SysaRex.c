@@ -55,7 +55,7 @@ static char g_businessDate[64];
 static PositionSet *g_sets;
 static int g_setCount;
 static Entry *g_entries;
-static int g_entryCount;
+static int g_entryCount, g_lastMessage = -1;
 static char g_logPath[4096];
 static int g_warningCount, g_warningThreshold = 200, g_callWarnings;
 static ProgressCallback g_progress;
@@ -70,6 +70,10 @@ static void vlog(const char *severity, const char *format, va_list args)
     strftime(entry->time, sizeof entry->time, "%Y-%m-%dT%H:%M:%S", localtime(&now));
     entry->severity = severity;
     entry->text = strdup(text);
+
+    /* Within a call that warned, the last warning stays the message to show with its code. */
+    if (strcmp(severity, "info") || !g_callWarnings)
+        g_lastMessage = g_entryCount - 1;
 }
 
 static void info(const char *format, ...)
@@ -620,6 +624,7 @@ int ICE_LoadParameters(const char *parameterFile, int lazyLoad)
 
 int ICE_UnloadParameters(void)
 {
+    g_callWarnings = 0;
     free(g_series);
     free(g_rates);
     free(g_spreads);
@@ -642,6 +647,7 @@ int ICE_LoadPositions(const char *positionsFile, int ignoreMissingStrikes, int d
 
 int ICE_UnloadPositions(void)
 {
+    g_callWarnings = 0;
     if (!g_setCount)
         return fail(ICE_ERR_NOT_LOADED, "No position set is loaded");
     free(g_sets[--g_setCount].positions);
@@ -689,7 +695,7 @@ int ICE_CloseLogFile(void)
 const char *ICE_GetLastLogMessage(int positionSetId)
 {
     (void)positionSetId;
-    return g_entryCount ? g_entries[g_entryCount - 1].text : "";
+    return g_lastMessage >= 0 ? g_entries[g_lastMessage].text : "";
 }
 
 void ICE_SetWarningThreshold(int warningThreshold)
