@@ -361,7 +361,8 @@ namespace margui
         }
 
         /// <summary>
-        /// Returns false only for an XmlException, after showing it. Any other exception goes to
+        /// Returns false only for an XmlException or a stylesheet error (XsltException), after
+        /// showing it. Any other exception goes to
         /// the caller. The reader's resolver is cleared, so external references in the XML are not
         /// fetched. A null writer encoding means UTF-8 output.
         /// </summary>
@@ -385,7 +386,7 @@ namespace margui
 
                 wr.Close();
             }
-            catch(XmlException xe)
+            catch(Exception xe) when (xe is XmlException || xe is XsltException)
             {
                 MessageBox.Show("The following error occurred while generating the report: \n\n" + xe.Message, "Kestrel Risk Model");
                 Console.WriteLine("Exception: {0}", xe.ToString());
