@@ -811,7 +811,10 @@ namespace margui
                 // are the normal-state ones saved on closing.
                 this.WindowState = FormWindowState.Normal;
                 this.Size = margui.Properties.Settings.Default.MySize;
+                // A form placed at the default location ignores a location given before it is shown.
+                this.StartPosition = FormStartPosition.Manual;
                 this.Location = margui.Properties.Settings.Default.MyLoc;
+                this.WindowState = margui.Properties.Settings.Default.MyState;
             }
             catch (Exception e)
             {

@@ -136,7 +136,7 @@ namespace System.Windows.Forms
                 return "\u0001" + (frames.Count - 1) + "\u0001";
             }, RegexOptions.IgnoreCase);
 
-            html = Regex.Replace(html, "<!--.*?-->|<(head|script|style)\\b.*?</\\1\\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            html = Regex.Replace(html, "<!--.*?-->|<(head|title|script|style)\\b.*?</\\1\\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             html = Regex.Replace(html, "\\s+", " ");
             html = Regex.Replace(html, "<br\\s*/?>|</?(p|div|h[1-6]|tr|table|ul|ol|li|pre)\\b[^>]*>", "\n", RegexOptions.IgnoreCase);
             html = Regex.Replace(html, "</t[dh]\\s*>", "\t", RegexOptions.IgnoreCase);
