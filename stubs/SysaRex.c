@@ -701,6 +701,7 @@ const char *ICE_GetLastLogMessage(int positionSetId)
 void ICE_SetWarningThreshold(int warningThreshold)
 {
     g_warningThreshold = warningThreshold;
+    info("Warning threshold set to %d", warningThreshold);
 }
 
 const char *ICE_GetVersionString(void)
