@@ -139,7 +139,7 @@ namespace System.Windows.Forms
             html = Regex.Replace(html, "<!--.*?-->|<(head|title|script|style)\\b.*?</\\1\\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             html = Regex.Replace(html, "\\s+", " ");
             html = Regex.Replace(html, "<br\\s*/?>|</?(p|div|h[1-6]|tr|table|ul|ol|li|pre)\\b[^>]*>", "\n", RegexOptions.IgnoreCase);
-            html = Regex.Replace(html, "</t[dh]\\s*>", "\t", RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, "</t[dh]\\s*>|<t[dh]\\b[^>]*/>", "\t", RegexOptions.IgnoreCase);
             html = WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", ""));
             html = Regex.Replace(Regex.Replace(html, " *\t *", "\t"), "[ \t]*\n[ \t\n]*", "\n").Trim();
             html = Regex.Replace(html, "\u0001(\\d+)\u0001", frame => frames[int.Parse(frame.Groups[1].Value)]);

@@ -76,6 +76,20 @@ namespace margui.Tests
         }
 
         [Fact]
+        public void UnreadableParameterLine_IsSkippedWithAWarning_AndTheRestLoads()
+        {
+            using (Driver driver = new Driver())
+            {
+                driver.Load(Driver.Parameters.Concat(new[] { "20,OIL,202603,0,x" }).ToArray(), Driver.Positions);
+
+                Assert.EndsWith("params.csv cannot be read and is skipped (Code: 1)", driver.Messages.Single());
+                Assert.StartsWith("Line 7 of ", driver.Messages.Single());
+                driver.Click("calculateToolStripMenuItem");
+                Assert.Equal("26.50", Attribute(driver.Results(), "marginGroup=ACC1", "margin"));
+            }
+        }
+
+        [Fact]
         public void Remove_DisablesCalculate_AndThenLoadingPositions()
         {
             using (Driver driver = new Driver())

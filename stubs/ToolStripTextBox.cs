@@ -1,0 +1,18 @@
+// Stand-in for the tool strip text box that Windows supplies, compiled into margui.exe as
+// System.Windows.Forms.ToolStripTextBox when not building on Windows: Mono's measures itself
+// 0 pixels wide, so the URL box and the boxes in the Tools menu could be neither seen nor typed
+// in. This one keeps the width the window gives it.
+extern alias swf;
+
+namespace System.Windows.Forms
+{
+    using System.Drawing;
+
+    public class ToolStripTextBox : swf::System.Windows.Forms.ToolStripTextBox
+    {
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            return new Size(this.Width, base.GetPreferredSize(constrainingSize).Height);
+        }
+    }
+}
