@@ -8,7 +8,7 @@ namespace System.Windows.Forms
 {
     using System.Drawing;
 
-    public class ToolStripTextBox : swf::System.Windows.Forms.ToolStripTextBox
+    internal class ToolStripTextBox : swf::System.Windows.Forms.ToolStripTextBox
     {
         public override Size GetPreferredSize(Size constrainingSize)
         {

@@ -12,7 +12,7 @@ namespace System.Windows.Forms
     using System.Xml;
     using System.Xml.Xsl;
 
-    public class WebBrowser : TextBox
+    internal class WebBrowser : TextBox
     {
         private readonly Timer m_completion = new Timer();
         private Uri m_pendingUrl;
