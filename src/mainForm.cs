@@ -362,9 +362,8 @@ namespace margui
 
         /// <summary>
         /// Returns false only for an XmlException or a stylesheet error (XsltException), after
-        /// showing it. Any other exception goes to
-        /// the caller. The reader's resolver is cleared, so external references in the XML are not
-        /// fetched. A null writer encoding means UTF-8 output.
+        /// showing it. Any other exception goes to the caller. The reader's resolver is cleared, so
+        /// external references in the XML are not fetched. A null writer encoding means UTF-8 output.
         /// </summary>
         public static bool Transform(string pathToXml, string pathToXsl, string output)
         {

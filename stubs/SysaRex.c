@@ -597,8 +597,11 @@ static int calculate_margins(const char *resultsFile, int outputDetail, int find
     return g_callWarnings ? ICE_WARNINGS : ICE_OK;
 }
 
-/* Numbers are read and written with a '.' whatever the process's locale. */
-static locale_t c_numbers(void)
+/*
+ * Starts a call that reads or writes files: its warnings are counted from 0, and numbers are read
+ * and written with a '.' whatever the process's locale. Returns the locale to restore.
+ */
+static locale_t begin_call(void)
 {
     static locale_t numbers;
     if (!numbers)
@@ -615,7 +618,7 @@ int ICE_ResetWarningCount(void)
 
 int ICE_LoadParameters(const char *parameterFile, int lazyLoad)
 {
-    locale_t previous = c_numbers();
+    locale_t previous = begin_call();
     int result = load_parameters(parameterFile);
     (void)lazyLoad;
     uselocale(previous);
@@ -639,7 +642,7 @@ int ICE_UnloadParameters(void)
 
 int ICE_LoadPositions(const char *positionsFile, int ignoreMissingStrikes, int deltaSplitAllocation, int resultsByPositionFile)
 {
-    locale_t previous = c_numbers();
+    locale_t previous = begin_call();
     int result = load_positions(positionsFile, ignoreMissingStrikes, deltaSplitAllocation, resultsByPositionFile);
     uselocale(previous);
     return result;
@@ -658,7 +661,7 @@ int ICE_UnloadPositions(void)
 int ICE_CalculateMargins(const char *resultsFile, int outputDetail, int findNearestStrike,
                          const char *debugPositionsFile, int applyWFPRCap, int threadCount)
 {
-    locale_t previous = c_numbers();
+    locale_t previous = begin_call();
     int result = calculate_margins(resultsFile, outputDetail, findNearestStrike, debugPositionsFile, applyWFPRCap);
     (void)threadCount;
     uselocale(previous);
