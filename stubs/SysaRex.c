@@ -40,7 +40,7 @@ typedef struct { const char *account; int series; double quantity; } Holding;
 typedef struct {
     const char *contract;
     int first, last, scenario;
-    double valueLoss[SCENARIOS], scanningRisk, delta, spreadLots, longLots, shortLots;
+    double valueLoss[SCENARIOS], scanningRisk, delta, earliestDelta, spreadLots, longLots, shortLots;
     double intermonthCharge, promptDateCharge, strategyCharge, margin;
 } ContractResult;
 
@@ -379,7 +379,7 @@ static void expiry_groups(const Holding *holdings, ContractResult *result, FILE 
                 shortLots -= holdings[j].quantity;
         }
         if (i == result->first)
-            result->promptDateCharge = fabs(delta);
+            result->earliestDelta = delta;
         if (delta > 0)
             longDeltas += delta;
         else
@@ -419,7 +419,7 @@ static void compute_contract(const Holding *holdings, ContractResult *result)
 
     expiry_groups(holdings, result, NULL);
     result->intermonthCharge = rates.intermonth * result->spreadLots;
-    result->promptDateCharge *= rates.prompt;
+    result->promptDateCharge = rates.prompt * fabs(result->earliestDelta);
     result->strategyCharge = rates.strategy * fmin(result->longLots, result->shortLots);
     result->margin = result->scanningRisk + result->intermonthCharge + result->promptDateCharge + result->strategyCharge;
 }
