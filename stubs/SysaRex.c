@@ -508,12 +508,52 @@ static void write_margin_group(FILE *output, const Holding *holdings, int first,
     free(contracts);
 }
 
+/*
+ * Each position finds its series; positions in the same account and series are netted. Each
+ * allocated position gets a line in debug when it is given.
+ */
+static int allocate_positions(int findNearestStrike, FILE *debug, Holding **holdings, int *holdingCount)
+{
+    int total = 0, done = 0, lastPercent = -1, set, p, i;
+
+    for (set = 0; set < g_setCount; set++)
+        total += g_sets[set].count;
+
+    for (set = 0; set < g_setCount; set++) {
+        for (p = 0; p < g_sets[set].count; p++) {
+            const Position *position = &g_sets[set].positions[p];
+            int series = find_series(position, findNearestStrike);
+            if (progress(++done, total, &lastPercent))
+                return fail(ICE_ERR_STOPPED, "Processing stopped by user");
+            if (series < 0) {
+                if (warn("No series for position: account %s, contract %s, expiry %s, strike %g; it is left out",
+                         position->account, position->contract, position->expiry, position->strike))
+                    return fail(ICE_ERR_THRESHOLD, "Warning threshold exceeded (%d warnings)", g_warningCount);
+                continue;
+            }
+            if (debug)
+                fprintf(debug, "%s,%s,%s,%g,%g,%g\n", position->account, position->contract, position->expiry,
+                        position->strike, g_series[series].strike, position->quantity);
+            for (i = 0; i < *holdingCount; i++)
+                if ((*holdings)[i].series == series && !strcmp((*holdings)[i].account, position->account))
+                    break;
+            if (i == *holdingCount) {
+                Holding *holding = PUSH(*holdings, *holdingCount);
+                holding->account = position->account;
+                holding->series = series;
+            }
+            (*holdings)[i].quantity += position->quantity;
+        }
+    }
+    return ICE_OK;
+}
+
 static int calculate_margins(const char *resultsFile, int outputDetail, int findNearestStrike,
                              const char *debugPositionsFile, int applyWFPRCap)
 {
     char resultsPath[4096], temporaryPath[4096], debugPath[4096];
     Holding *holdings = NULL;
-    int holdingCount = 0, total = 0, done = 0, lastPercent = -1, groups = 0, set, p, i, first;
+    int holdingCount = 0, groups = 0, result, i, first;
     FILE *output, *debug = NULL;
 
     if (!g_parametersLoaded)
@@ -525,45 +565,13 @@ static int calculate_margins(const char *resultsFile, int outputDetail, int find
     if (*debugPath && !(debug = fopen(debugPath, "w")))
         return fail(ICE_ERR_FILE, "Cannot write allocated positions file %s", debugPositionsFile);
 
-    for (set = 0; set < g_setCount; set++)
-        total += g_sets[set].count;
-
-    /* Each position finds its series; positions in the same account and series are netted. */
-    for (set = 0; set < g_setCount; set++) {
-        for (p = 0; p < g_sets[set].count; p++) {
-            const Position *position = &g_sets[set].positions[p];
-            int series = find_series(position, findNearestStrike);
-            if (progress(++done, total, &lastPercent)) {
-                free(holdings);
-                if (debug)
-                    fclose(debug);
-                return fail(ICE_ERR_STOPPED, "Processing stopped by user");
-            }
-            if (series < 0) {
-                if (!warn("No series for position: account %s, contract %s, expiry %s, strike %g; it is left out",
-                          position->account, position->contract, position->expiry, position->strike))
-                    continue;
-                free(holdings);
-                if (debug)
-                    fclose(debug);
-                return fail(ICE_ERR_THRESHOLD, "Warning threshold exceeded (%d warnings)", g_warningCount);
-            }
-            if (debug)
-                fprintf(debug, "%s,%s,%s,%g,%g,%g\n", position->account, position->contract, position->expiry,
-                        position->strike, g_series[series].strike, position->quantity);
-            for (i = 0; i < holdingCount; i++)
-                if (holdings[i].series == series && !strcmp(holdings[i].account, position->account))
-                    break;
-            if (i == holdingCount) {
-                Holding *holding = PUSH(holdings, holdingCount);
-                holding->account = position->account;
-                holding->series = series;
-            }
-            holdings[i].quantity += position->quantity;
-        }
-    }
+    result = allocate_positions(findNearestStrike, debug, &holdings, &holdingCount);
     if (debug)
         fclose(debug);
+    if (result != ICE_OK) {
+        free(holdings);
+        return result;
+    }
     qsort(holdings, holdingCount, sizeof *holdings, compare_holdings);
 
     local_path(resultsPath, sizeof resultsPath, resultsFile);
