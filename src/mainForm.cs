@@ -320,9 +320,10 @@ namespace margui
         private const int F5 = 0x74;
 
         /// <summary>
-        /// For WH_KEYBOARD, wparam is the virtual-key code and lparam the key-state flags. Every F5
-        /// message on this thread reaches the refresh handler, whichever control has focus, the
-        /// embedded browser included.
+        /// For WH_KEYBOARD, wparam is the virtual-key code and lparam the key-state flags; bit 31
+        /// is set when the key is released. An F5 press on this thread reaches the refresh
+        /// handler once, whichever control has focus, the embedded browser included, unless the
+        /// window is locked down.
         /// </summary>
         public int Proc(int code, int wparam, int lparam)
         {
@@ -333,13 +334,18 @@ namespace margui
                 switch (wparam)
                 {
                     case F5:
-                        refreshToolStripMenuItem_Click(null, null);
-                        break;
+                        if (lparam >= 0 && reloadToolStripButton.Enabled)
+                        {
+                            refreshToolStripMenuItem_Click(null, null);
+                        }
+
+                        // F5 is not passed on, so the menu's F5 shortcut does not refresh again.
+                        return 1;
                 }
             }
 
-            // Always chain to the next hook so other hooks and the focused control still receive
-            // the key.
+            // Chain to the next hook so other hooks and the focused control still receive any
+            // other key.
             return CallNextHookEx(m_hookHandle, code, wparam, lparam);
         }
         
@@ -361,9 +367,11 @@ namespace margui
         }
 
         /// <summary>
-        /// Returns false only for an XmlException or a stylesheet error (XsltException), after
-        /// showing it. Any other exception goes to the caller. The reader's resolver is cleared, so
-        /// external references in the XML are not fetched. A null writer encoding means UTF-8 output.
+        /// Returns false only for an XmlException, a stylesheet error (XsltException) or a file
+        /// that cannot be read or written (IOException), after showing it. Any other exception goes
+        /// to the caller. The reader and the writer are closed either way. The reader's resolver is
+        /// cleared, so external references in the XML are not fetched. A null writer encoding
+        /// means UTF-8 output.
         /// </summary>
         public static bool Transform(string pathToXml, string pathToXsl, string output)
         {
@@ -376,16 +384,16 @@ namespace margui
                 xsltDoc.Load(pathToXsl);
 
                 // Create the XmlReader object.
-                XmlTextReader reader = new XmlTextReader(new StreamReader(pathToXml));
-                reader.XmlResolver = null;
+                using (XmlTextReader reader = new XmlTextReader(new StreamReader(pathToXml)))
+                using (XmlTextWriter wr = new XmlTextWriter(output, null))
+                {
+                    reader.XmlResolver = null;
 
-                XmlTextWriter wr = new XmlTextWriter(output, null);
-                // Transform the file.
-                xsltDoc.Transform(reader, null, wr);
-
-                wr.Close();
+                    // Transform the file.
+                    xsltDoc.Transform(reader, null, wr);
+                }
             }
-            catch(Exception xe) when (xe is XmlException || xe is XsltException)
+            catch(Exception xe) when (xe is XmlException || xe is XsltException || xe is IOException)
             {
                 MessageBox.Show("The following error occurred while generating the report: \n\n" + xe.Message, "Kestrel Risk Model");
                 Console.WriteLine("Exception: {0}", xe.ToString());
@@ -575,9 +583,9 @@ namespace margui
                 m_dataPath += "\\";
             }
 
-            // This assignment runs after RestoreSettings, so it is the results path in force until
-            // the results-file box loses focus. The name has no extension.
-            m_resultsFile = m_dataPath + "results";
+            // RestoreSettings ran before the data folder was known, so the results path is built
+            // again here from the name in the results-file box. The name has no extension.
+            m_resultsFile = m_dataPath + resultsFileTextBox.Text;
             m_ppfFile = m_dataPath + "ppf.csv";
 
             // The previous run's log xml is kept as the .bak file. The old .bak is deleted first
@@ -629,9 +637,15 @@ namespace margui
 
         private void warningsTextBox_LostFocus(object sender, EventArgs e)
         {
+            // Text that is not a whole number in Int32 range gives way to the threshold in force,
+            // so that only a number is saved.
+            int threshold;
+            if (!Int32.TryParse(warningsTextBox.Text, out threshold))
+            {
+                warningsTextBox.Text = m_warningThreshold.ToString();
+            }
+
             margui.Properties.Settings.Default.WarningsSetting = warningsTextBox.Text;
-            // The text must be a whole number in Int32 range, or Parse throws. The setting has
-            // already stored the text by then.
             m_warningThreshold = Int32.Parse(warningsTextBox.Text);
 
             ICE_SetWarningThreshold((int)m_warningThreshold);
@@ -765,9 +779,10 @@ namespace margui
                 m_homePage = margui.Properties.Settings.Default.HomePageSetting;
 
                 warningsTextBox.Text = margui.Properties.Settings.Default.WarningsSetting;
-                // The stored threshold is parsed here but only passed to the engine when the
-                // warnings box loses focus. A non-numeric value throws and ends the restore.
+                // The stored threshold is passed to the engine at once. A non-numeric value
+                // throws and ends the restore.
                 m_warningThreshold = Int32.Parse(warningsTextBox.Text);
+                ICE_SetWarningThreshold((int)m_warningThreshold);
 
                 nearestStriketoolStripMenuItem.Checked = margui.Properties.Settings.Default.UseNearestStrikeSetting;
                 outputPreprocessedPositionsToolStripMenuItem.Checked = margui.Properties.Settings.Default.OutputAllocPositionsSetting;
@@ -781,8 +796,9 @@ namespace margui
                     {
                         string reportName = reportGenerationToolStripMenuItem.DropDownItems[i].Tag.ToString();
 
-                        // If the report is selected.
-                        if (margui.Properties.Settings.Default.ReportsSetting.ToString().IndexOf(reportName) >= 0)
+                        // If the report is selected. The saved tags are space-separated, and a
+                        // whole tag is matched, so "vl" does not match "svl" or "ovl".
+                        if ((" " + margui.Properties.Settings.Default.ReportsSetting + " ").IndexOf(" " + reportName + " ") >= 0)
                         {
                             ((ToolStripMenuItem)reportGenerationToolStripMenuItem.DropDownItems[i]).Checked = true;
                             m_reportsSelected = true;
@@ -1365,13 +1381,14 @@ namespace margui
             long returnCode = ICE_CalculateMargins(m_resultsFile, true, nearestStriketoolStripMenuItem.Checked, ppfFile, applyWFPRCapToolStripMenuItem.Checked, 1);
             ICE_CloseLogFile();
 
-            // Only a clean success disables the report views, so reports from an earlier
-            // calculation stay viewable after a run that ended with warnings.
+            // A run that wrote new results, with or without warnings, disables the report views,
+            // so no report of an earlier calculation stays viewable.
             if (returnCode != 0)
             {
                 if (returnCode == ICE_WRN_SuccessWithWarnings)
                 {
                     m_marginsCalculated = true;
+                    DisableReportViews();
                 }
 
                 ProcessError(returnCode);
@@ -1835,11 +1852,11 @@ namespace margui
 
                         string reportFilename = reportName + extension;
 
-                        // Reports always read results.xml in the data folder, whatever name the
-                        // results-file box holds. Each tag needs a stylesheet named <tag>.xslt in
-                        // the system folder. The return value is not checked, so the view entry is
-                        // enabled even when the transform failed.
-                        Transform(m_dataPath + "results.xml", m_systemPath + reportName + ".xslt", m_reportsPath + reportFilename);
+                        // Reports read the results file that the results-file box names. Each tag
+                        // needs a stylesheet named <tag>.xslt in the system folder. The return
+                        // value is not checked, so the view entry is enabled even when the
+                        // transform failed.
+                        Transform(m_resultsFile + ".xml", m_systemPath + reportName + ".xslt", m_reportsPath + reportFilename);
 
                         for (int j = 0; j < reportsToolStripMenuItem.DropDownItems.Count; j++)
                         {
@@ -1882,6 +1899,9 @@ namespace margui
             if (m_stop == 1)
             {
                 statusInfo.Text = "Report Generation interrupted by user";
+
+                // Cleared once reported, so the next engine call is not stopped by it.
+                m_stop = 0;
             }
             else
             {
@@ -2090,7 +2110,7 @@ namespace margui
                 // smg.htm report.
                 string fileName = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
 
-                if(Transform(m_dataPath + "results.xml", openFileDialog1.FileName, m_reportsPath + fileName + ".htm"))
+                if(Transform(m_resultsFile + ".xml", openFileDialog1.FileName, m_reportsPath + fileName + ".htm"))
                 {
                     NavigateTo(m_reportsPath + fileName + ".htm", true);
                 }

@@ -193,7 +193,7 @@ namespace margui.Tests
             {
                 driver.Get<ToolStripTextBox>("resultsFileTextBox").Text = "other";
                 driver.Call("resultsFileToolStripTextBox_LostFocus", null, EventArgs.Empty);
-                driver.Get<ToolStripTextBox>("warningsTextBox").Text = "7";
+                driver.Get<ToolStripTextBox>("warningsTextBox").Text = "0";
                 driver.Call("warningsTextBox_LostFocus", null, EventArgs.Empty);
                 driver.Click("nearestStriketoolStripMenuItem");
                 driver.Click("outputPreprocessedPositionsToolStripMenuItem");
@@ -203,13 +203,22 @@ namespace margui.Tests
                 driver.Restart();
 
                 Assert.Equal("other", driver.Get<ToolStripTextBox>("resultsFileTextBox").Text);
-                Assert.Equal("7", driver.Get<ToolStripTextBox>("warningsTextBox").Text);
+                Assert.Equal("0", driver.Get<ToolStripTextBox>("warningsTextBox").Text);
                 Assert.True(driver.Get<ToolStripMenuItem>("nearestStriketoolStripMenuItem").Checked);
                 Assert.True(driver.Get<ToolStripMenuItem>("outputPreprocessedPositionsToolStripMenuItem").Checked);
                 Assert.True(driver.Get<ToolStripMenuItem>("deltaSplitAllocationToolStripMenuItem").Checked);
                 Assert.False(driver.Get<ToolStripMenuItem>("applyWFPRCapToolStripMenuItem").Checked);
                 Assert.True(driver.Get<ToolStripMenuItem>("expiryGroupDeltaDetailsToolStripMenuItem").Checked);
                 Assert.False(driver.Get<ToolStripMenuItem>("summaryByMargToolStripMenuItem").Checked);
+
+                // The saved results name and threshold are the ones in force.
+                driver.Load();
+                driver.Click("calculateToolStripMenuItem");
+                driver.Click("toolStripReportButton");
+                Assert.False(File.Exists(Path.Combine(Driver.DataPath, "results.xml")));
+                Assert.Contains("Business date: 20261214", File.ReadAllText(Path.Combine(Driver.ReportsPath, "egd.htm")));
+                driver.Click("loadPositionsToolStripMenuItem", driver.Input("more.csv", "10P,20261214", "20,ACC1,OIL,202603,0,1"));
+                Assert.StartsWith("Warning threshold exceeded", driver.Messages.Single());
             }
         }
 

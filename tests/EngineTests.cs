@@ -149,6 +149,11 @@ namespace margui.Tests
             {
                 driver.Get<System.Windows.Forms.ToolStripTextBox>("warningsTextBox").Text = "0";
                 driver.Call("warningsTextBox_LostFocus", null, System.EventArgs.Empty);
+                // Text that is no number leaves the threshold, and its setting, as they were.
+                driver.Get<System.Windows.Forms.ToolStripTextBox>("warningsTextBox").Text = "none";
+                driver.Call("warningsTextBox_LostFocus", null, System.EventArgs.Empty);
+                Assert.Equal("0", driver.Get<System.Windows.Forms.ToolStripTextBox>("warningsTextBox").Text);
+                Assert.Equal("0", Driver.Settings["WarningsSetting"]);
 
                 driver.Load(Driver.Positions.Concat(new[] { "20,ACC1,OIL,202603,0,1" }).ToArray());
 

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
@@ -51,6 +54,17 @@ namespace margui.Tests
             return menu;
         }
 
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>The files under the user's folder that the process holds open.</summary>
+        private static string[] OpenFiles()
+        {
+            byte[] buffer = new byte[4096];
+            return Directory.GetFileSystemEntries("/proc/self/fd").Select(fd => Encoding.UTF8.GetString(buffer, 0, Math.Max(0, readlink(fd, buffer, buffer.Length))))
+                .Where(path => path.StartsWith(Driver.UserPath)).ToArray();
+        }
+
         [Fact]
         public void GenerateSelected_WritesTheTickedReports_AndEnablesOnlyTheirViews()
         {
@@ -80,6 +94,48 @@ namespace margui.Tests
                 Assert.Equal(3, csv.Length);
                 Assert.Equal("M1,C1,202702,60,-2.00,201.00,202.00", string.Join(",", csv[2].Split(',').Take(7)));
                 Assert.All(Tags, tag => Assert.True(ViewEnabled(driver, tag)));
+            }
+        }
+
+        [Fact]
+        public void StopDuringReports_EndsThem_AndTheNextCalculationStillRuns()
+        {
+            using (Driver driver = Calculated())
+            {
+                driver.Form.BeginInvoke(new Action(() => driver.Item("toolStripStopButton").PerformClick()));
+                driver.Click("generateAllToolStripMenuItem");
+
+                Assert.Equal("Report Generation interrupted by user", driver.Get<ToolStripStatusLabel>("statusInfo").Text);
+                Assert.False(File.Exists(Path.Combine(Driver.ReportsPath, "smg.htm")));
+
+                driver.Click("calculateToolStripMenuItem");
+
+                Assert.Empty(driver.Messages);
+                Assert.Equal("20261214", (string)driver.Results().Attribute("businessDate"));
+            }
+        }
+
+        [Fact]
+        public void ReportsLeaveNoFileOpen_AndMissingResultsShowTheErrorAndUnlockTheMenus()
+        {
+            using (Driver driver = Calculated())
+            {
+                driver.Click("generateAllToolStripMenuItem");
+                Assert.Empty(OpenFiles());
+
+                // A results file cut short fails the report part way.
+                File.WriteAllText(Path.Combine(Driver.DataPath, "results.xml"), "<results businessDate='20270105'><marginGroup");
+                driver.Click("summaryByMargToolStripMenuItem");
+                driver.Click("toolStripReportButton");
+                Assert.StartsWith("The following error occurred while generating the report", driver.Messages.Single());
+                Assert.Empty(OpenFiles());
+
+                File.Delete(Path.Combine(Driver.DataPath, "results.xml"));
+                driver.Click("toolStripReportButton");
+
+                Assert.StartsWith("The following error occurred while generating the report", driver.Messages.Last());
+                Assert.True(driver.Item("toolStripCalculateButton").Enabled);
+                Assert.False(driver.Item("toolStripStopButton").Enabled);
             }
         }
 
