@@ -962,7 +962,7 @@ namespace margui
             ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
 
             // Add Dropdown Item
-            if (menuItem.Name.ToString() == "Back")
+            if (menuItem.Name == "Back")
             {
                 // Add to the Forward Item
                 ToolStripDropDownItem newItem = new ToolStripMenuItem();
@@ -1201,7 +1201,6 @@ namespace margui
 
         private void mainForm_Resize(Object sender, EventArgs e)
         {
-            Control control = (Control)sender;
         }
 
         private void mainForm_Load(object sender, EventArgs e)
@@ -1967,7 +1966,7 @@ namespace margui
                     favString += ";";
                 }
 
-                favString += removeFavouriteToolStripMenuItem.DropDownItems[i].Text.ToString();
+                favString += removeFavouriteToolStripMenuItem.DropDownItems[i].Text;
             }
 
             margui.Properties.Settings.Default.FavouritesSetting = favString;
