@@ -280,10 +280,10 @@ namespace margui
 
             Application.DoEvents();
 
-            int tmp = m_stop;
-            if (tmp != 0) m_stop = 0;
+            int stopRequest = m_stop;
+            if (stopRequest != 0) m_stop = 0;
 
-            return tmp;
+            return stopRequest;
         }
 
         #region Hook
@@ -470,16 +470,16 @@ namespace margui
         {
             StreamReader stream = new StreamReader(filename);
 
-            string file = "";
+            string firstLine = "";
             string lineValue = stream.ReadLine();
             if (lineValue != null)
             {
-                file = lineValue;
+                firstLine = lineValue;
             }
 
             stream.Close();
 
-            return file;
+            return firstLine;
         }
 
         public mainForm()
